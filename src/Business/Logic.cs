@@ -379,7 +379,7 @@ namespace CloudForensics.Business
                     }
                     catch (Exception)
                     {
-
+                        Database.MailBoxes.Remove(item);
                     }
                 }
             }
@@ -464,7 +464,7 @@ namespace CloudForensics.Business
                 }
 
 
-                return db.HOST_USEAGE.Where(s => s.FK_HOST == host).Take(History).OrderByDescending(s => s.USEAGE_ID).ToList();
+                return db.HOST_USEAGE.Where(s => s.FK_HOST == host).OrderByDescending(s => s.USEAGE_ID).Take(History).ToList();
             }
         }
 

@@ -1,0 +1,100 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Text.RegularExpressions;
+using System.Web;
+using Npgsql;
+
+namespace CloudForensics.Tests
+{
+    // A browser on the running site (scripts/site.sh): keeps the session cookie and posts forms back
+    // with their hidden fields, text boxes and chosen list items, as a browser would.
+    public class Site
+    {
+        public const string Root = "http://127.0.0.1:8080/";
+        readonly HttpClient client = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer() }) { BaseAddress = new Uri(Root) };
+        public string Html = "", Url = "";
+
+        public string Get(string path) => Read(client.GetAsync(path).Result);
+
+        // Posts the page's form with the given fields set; a "name" that is a button or command link is the one clicked.
+        public string Post(Dictionary<string, string> fields, string target = "", Dictionary<string, byte[]> files = null)
+        {
+            var form = Fields();
+            form["__EVENTTARGET"] = target;
+            foreach (var f in fields) form[f.Key] = f.Value;
+            var body = new MultipartFormDataContent();
+            foreach (var f in form) body.Add(new StringContent(f.Value), f.Key);
+            foreach (var f in files ?? new Dictionary<string, byte[]>()) body.Add(new ByteArrayContent(f.Value), f.Key, "evidence.txt");
+            return Read(client.PostAsync(Url, body).Result);
+        }
+
+        // Clicks a command link of a repeater row: the first __doPostBack target that names it after the given text.
+        public string Click(string after, string command) =>
+            Post(new Dictionary<string, string>(), Regex.Match(Html.Substring(Html.IndexOf(after)), @"__doPostBack\(&#39;([^&]*" + command + ")&#39;").Groups[1].Value);
+
+        public Site Login(string user, string password)
+        {
+            Get("Login");
+            Post(new Dictionary<string, string> { ["txtUsername"] = user, ["txtPassword"] = password, ["btnLogin"] = "Sign In" });
+            return this;
+        }
+
+        // Registers a new account through /Registration and logs in with it.
+        public static Site NewUser(out string email, string password = "Secret#1")
+        {
+            email = "user" + Guid.NewGuid().ToString("N").Substring(0, 10) + "@example.org";
+            var site = new Site();
+            site.Get("Registration");
+            site.Post(new Dictionary<string, string> { ["txtName"] = "Test User", ["txtEmail"] = email, ["txtPassword"] = password,
+                ["txtConfirmPassw"] = password, ["txtDOB"] = "05/17/1990", ["btnRegistration"] = "Sign Up" });
+            return site.Login(email, password);
+        }
+
+        public string Text => HttpUtility.HtmlDecode(Regex.Replace(Html, "<[^>]*>", " "));
+
+        Dictionary<string, string> Fields()
+        {
+            var form = new Dictionary<string, string>();
+            foreach (Match input in Regex.Matches(Html, "<input [^>]*>"))
+            {
+                var a = Attributes(input.Value);
+                if (a.ContainsKey("name") && !Regex.IsMatch(input.Value, "type=\"(submit|file|checkbox)\""))
+                    form[a["name"]] = a.ContainsKey("value") ? a["value"] : "";
+            }
+            foreach (Match select in Regex.Matches(Html, "<select ([^>]*)>(.*?)</select>", RegexOptions.Singleline))
+            {
+                var options = Regex.Matches(select.Groups[2].Value, "<option [^>]*>").Cast<Match>().Select(o => Attributes(o.Value)).ToList();
+                var chosen = options.FirstOrDefault(o => o.ContainsKey("selected")) ?? options.FirstOrDefault();
+                if (chosen != null) form[Attributes(select.Value)["name"]] = chosen["value"];
+            }
+            foreach (Match area in Regex.Matches(Html, "<textarea [^>]*name=\"([^\"]*)\"[^>]*>(.*?)</textarea>", RegexOptions.Singleline))
+                form[area.Groups[1].Value] = HttpUtility.HtmlDecode(area.Groups[2].Value).TrimStart('\r', '\n');
+            return form;
+        }
+
+        static Dictionary<string, string> Attributes(string tag) => Regex.Matches(tag, "([\\w-]+)=\"([^\"]*)\"").Cast<Match>()
+            .GroupBy(m => m.Groups[1].Value).ToDictionary(g => g.Key, g => HttpUtility.HtmlDecode(g.First().Groups[2].Value));
+
+        string Read(HttpResponseMessage response)
+        {
+            Url = response.RequestMessage.RequestUri.ToString();
+            Html = response.Content.ReadAsStringAsync().Result;
+            return Html;
+        }
+
+        // Runs SQL on the site's database as the forensic collector would; values go as @p0, @p1, ...
+        public static object Sql(string sql, params object[] values)
+        {
+            using (var connection = new NpgsqlConnection("Host=127.0.0.1;Port=5433;Database=cloudforensics;Username=postgres"))
+            using (var command = new NpgsqlCommand(sql, connection))
+            {
+                connection.Open();
+                for (int i = 0; i < values.Length; i++) command.Parameters.AddWithValue("p" + i, values[i]);
+                return command.ExecuteScalar();
+            }
+        }
+    }
+}
