@@ -6,6 +6,9 @@ using System.Net.Http;
 using System.Text.RegularExpressions;
 using System.Web;
 using Npgsql;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace CloudForensics.Tests
 {
@@ -96,5 +99,16 @@ namespace CloudForensics.Tests
                 return command.ExecuteScalar();
             }
         }
+
+        public static int UserId(string email) => (int)Sql("SELECT \"USER_ID\" FROM \"USERS\" WHERE \"USERNAME\" = @p0", email);
+
+        public static int AddHost(int user, string country, string storage = "500", string used = "100") => (int)Sql(
+            "INSERT INTO \"HOSTs\" (\"FK_USER\", \"REG_DATE\", \"SYSTEM\", \"OS\", \"CPU\", \"RAM\", \"STORAGE\", \"CORE\", \"LAST_UPDATE\", \"FK_COUNTRY\", \"STORAGE_USED\") " +
+            "SELECT @p0, now(), 'host-' || @p1, 'Ubuntu 22.04', 'Xeon E5-2680', '64', @p2, '8', now(), \"COUNTRY_ID\", @p3 FROM \"COUNTRIES\" WHERE \"COUNTRY\" = @p1 RETURNING \"HOST_ID\"",
+            user, country, storage, used);
+
+        public static int AddVm(int host, string os, string serial) => (int)Sql(
+            "INSERT INTO \"MACHINES\" (\"MACHINEID\", \"REG_DATE\", \"OS\", \"CPU\", \"RAM\", \"STORAGE\", \"CORE\", \"LAST_UPDATE\", \"FK_HOST\", \"VMSerial\") " +
+            "SELECT COALESCE(MAX(\"MACHINEID\"), 0) + 1, now(), @p1, 'vCPU', '8', '100', '2', now(), @p0, @p2 FROM \"MACHINES\" RETURNING \"MACHINEID\"", host, os, serial);
     }
 }
