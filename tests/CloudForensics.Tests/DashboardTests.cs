@@ -44,7 +44,7 @@ namespace CloudForensics.Tests
             Site.Sql("INSERT INTO \"ACTIVITY_LOG\" (\"LOG_INFO\", \"LOG_START\", \"FK_VM\", \"LOG_TYPE\") VALUES ('Login audit', now(), @p0, 'Security')", older);
 
             site.Get("Dashboard");
-            var text = Squash(site.Text);
+            var text = site.Text;
             Assert.Contains("Used: 100 / 500 GB | Total: 500GB | Free: 400GB", text);
             Assert.Contains("width: 20%", site.Html);
             Assert.Contains("CPU: Xeon E5-2680 | Cores: 8 | RAM: 64GB", text);
@@ -73,11 +73,9 @@ namespace CloudForensics.Tests
                 Site.Sql("INSERT INTO \"HOST_USEAGE\" (\"CPU\", \"MEMEORY\", \"FK_HOST\", \"USEAGE_DATE\") VALUES (@p0, 1, @p1, now())", i, host);
 
             site.Get("Dashboard");
-            var text = Squash(site.Text);
+            var text = site.Text;
             Assert.Contains("Windows 10 2 VMs 66.67% CentOS 8 1 VMs 33.33%", text);
             Assert.Contains("CPU usage: 26,25,24,23,22,21,20,19,18,17,16,15,14,13,12,11,10,9,8,7,6,5,4,3 ", text);
         }
-
-        static string Squash(string text) => System.Text.RegularExpressions.Regex.Replace(text, @"\s+", " ");
     }
 }

@@ -22,12 +22,16 @@ namespace CloudForensics.Tests
 
         public string Get(string path) => Read(client.GetAsync(path).Result);
 
-        // Posts the page's form with the given fields set; a "name" that is a button or command link is the one clicked.
+        // Posts the page's form with the given fields set (by ID, inside the master page too); a button given is the one clicked.
         public string Post(Dictionary<string, string> fields, string target = "", Dictionary<string, byte[]> files = null)
         {
             var form = Fields();
             form["__EVENTTARGET"] = target;
-            foreach (var f in fields) form[f.Key] = f.Value;
+            foreach (var f in fields)
+            {
+                var name = Regex.Match(Html, "name=\"([^\"]*\\$" + f.Key + ")\"");
+                form[name.Success ? name.Groups[1].Value : f.Key] = f.Value;
+            }
             var body = new MultipartFormDataContent();
             foreach (var f in form) body.Add(new StringContent(f.Value), f.Key);
             foreach (var f in files ?? new Dictionary<string, byte[]>()) body.Add(new ByteArrayContent(f.Value), f.Key, "evidence.txt");
@@ -37,6 +41,9 @@ namespace CloudForensics.Tests
         // Clicks a command link of a repeater row: the first __doPostBack target that names it after the given text.
         public string Click(string after, string command) =>
             Post(new Dictionary<string, string>(), Regex.Match(Html.Substring(Html.IndexOf(after)), @"__doPostBack\(&#39;([^&]*" + command + ")&#39;").Groups[1].Value);
+
+        // The value of the list item that shows the given text.
+        public string Option(string text) => Regex.Match(Html, "value=\"([^\"]*)\">" + Regex.Escape(text) + "</option>").Groups[1].Value;
 
         public Site Login(string user, string password)
         {
@@ -56,7 +63,7 @@ namespace CloudForensics.Tests
             return site.Login(email, password);
         }
 
-        public string Text => HttpUtility.HtmlDecode(Regex.Replace(Html, "<[^>]*>", " "));
+        public string Text => Regex.Replace(HttpUtility.HtmlDecode(Regex.Replace(Html, "<[^>]*>", " ")), @"\s+", " ");
 
         Dictionary<string, string> Fields()
         {
