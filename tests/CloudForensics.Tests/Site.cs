@@ -26,21 +26,23 @@ namespace CloudForensics.Tests
         public string Post(Dictionary<string, string> fields, string target = "", Dictionary<string, byte[]> files = null)
         {
             var form = Fields();
-            form["__EVENTTARGET"] = target;
-            foreach (var f in fields)
-            {
-                var name = Regex.Match(Html, "name=\"([^\"]*\\$" + f.Key + ")\"");
-                form[name.Success ? name.Groups[1].Value : f.Key] = f.Value;
-            }
+            form["__EVENTTARGET"] = Name(target);
+            foreach (var f in fields) form[Name(f.Key)] = f.Value;
             var body = new MultipartFormDataContent();
             foreach (var f in form) body.Add(new StringContent(f.Value), f.Key);
-            foreach (var f in files ?? new Dictionary<string, byte[]>()) body.Add(new ByteArrayContent(f.Value), f.Key, "evidence.txt");
+            foreach (var f in files ?? new Dictionary<string, byte[]>()) body.Add(new ByteArrayContent(f.Value), Name(f.Key), "evidence.txt");
             return Read(client.PostAsync(Url, body).Result);
+        }
+
+        string Name(string id)
+        {
+            var name = Regex.Match(Html, "name=\"([^\"]*\\$" + id + ")\"");
+            return name.Success ? name.Groups[1].Value : id;
         }
 
         // Clicks a command link of a repeater row: the first __doPostBack target that names it after the given text.
         public string Click(string after, string command) =>
-            Post(new Dictionary<string, string>(), Regex.Match(Html.Substring(Html.IndexOf(after)), @"__doPostBack\(&#39;([^&]*" + command + ")&#39;").Groups[1].Value);
+            Post(new Dictionary<string, string>(), Regex.Match(Html.Substring(Html.LastIndexOf(after)), @"__doPostBack\(&#39;([^&]*" + command + ")&#39;").Groups[1].Value);
 
         // The value of the list item that shows the given text.
         public string Option(string text) => Regex.Match(Html, "value=\"([^\"]*)\">" + Regex.Escape(text) + "</option>").Groups[1].Value;
