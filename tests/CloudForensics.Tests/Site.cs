@@ -36,7 +36,7 @@ namespace CloudForensics.Tests
 
         string Name(string id)
         {
-            var name = Regex.Match(Html, "name=\"([^\"]*\\$" + id + ")\"");
+            var name = Regex.Match(Html, "(?:name=\"|__doPostBack\\(&#39;)([^\"&]*\\$" + id + ")[\"&]");
             return name.Success ? name.Groups[1].Value : id;
         }
 
