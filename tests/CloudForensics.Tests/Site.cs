@@ -19,6 +19,7 @@ namespace CloudForensics.Tests
         public const string Root = "http://127.0.0.1:8080/";
         readonly HttpClient client = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer() }) { BaseAddress = new Uri(Root) };
         public string Html = "", Url = "";
+        public Dictionary<string, string> Headers;
 
         public string Get(string path) => Read(client.GetAsync(path).Result);
 
@@ -93,6 +94,7 @@ namespace CloudForensics.Tests
         string Read(HttpResponseMessage response)
         {
             Url = response.RequestMessage.RequestUri.ToString();
+            Headers = response.Headers.Concat(response.Content.Headers).ToDictionary(h => h.Key.ToLower(), h => string.Join(", ", h.Value));
             Html = response.Content.ReadAsStringAsync().Result;
             return Html;
         }
