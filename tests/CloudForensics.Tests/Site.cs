@@ -41,7 +41,7 @@ namespace CloudForensics.Tests
             return name.Success ? name.Groups[1].Value : id;
         }
 
-        // Clicks a command link of a repeater row: the first __doPostBack target that names it after the given text.
+        // Clicks a command link of a repeater row: the first __doPostBack target naming it after the last place the given text stands.
         public string Click(string after, string command) =>
             Post(new Dictionary<string, string>(), Regex.Match(Html.Substring(Html.LastIndexOf(after)), @"__doPostBack\(&#39;([^&]*" + command + ")&#39;").Groups[1].Value);
 
