@@ -145,7 +145,7 @@ namespace CloudForensics
                 var list = Logic.GetVMsLocation(new Sessions().GetUserID());
                 foreach (var item in list)
                 {
-                    dataStr += "{ latLng: [" + item.latitude + ", " + item.longitude + "], name: '" + item.COUNTRY + "' },";
+                    dataStr += "{ latLng: [" + item.latitude + ", " + item.longitude + "], name: '" + HttpUtility.JavaScriptStringEncode(item.COUNTRY) + "' },";
                 }
 
                 if (list.Count < 1)

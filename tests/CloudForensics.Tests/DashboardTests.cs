@@ -34,7 +34,7 @@ namespace CloudForensics.Tests
             var site = Site.NewUser(out string email);
             int user = Site.UserId(email);
             int host = Site.AddHost(user, "Germany");
-            int second = Site.AddHost(user, "France");
+            int second = Site.AddHost(user, "Cote d'Ivoire");
             int older = Site.AddVm(host, "Windows 10", "vm-old");
             Site.Sql("UPDATE \"MACHINES\" SET \"LAST_UPDATE\" = now() - interval '1 day' WHERE \"MACHINEID\" = @p0", older);
             Site.AddVm(second, "Ubuntu 22.04", "vm-new");
@@ -51,12 +51,13 @@ namespace CloudForensics.Tests
             Assert.True(text.IndexOf("Ubuntu 22.04") < text.IndexOf("Windows 10"), "VMs newest first");
             Assert.Contains("Login audit", text);
             Assert.Contains("Germany 1 VMs 50%", text);
-            Assert.Contains("France 1 VMs 50%", text);
+            Assert.Contains("Cote d'Ivoire 1 VMs 50%", text);
             Assert.Contains("Windows 10 1 VMs 50%", text);
             Assert.Contains("CPU usage: 31.5,21,10.5", text);
             Assert.Contains("Memory usage: 43,42,41", text);
             Assert.Contains("Usage times: '3/3/2026 9:30:00 AM','3/2/2026 9:30:00 AM','3/1/2026 9:30:00 AM'", text);
             Assert.Contains("{ latLng: [51.165691, 10.451526], name: 'Germany' }", text);
+            Assert.Contains("name: 'Cote d\\u0027Ivoire' }", text);
             Assert.Contains("Members: " + Site.Sql("SELECT count(*) FROM \"USERS\""), text);
             Assert.Contains("Hosts: " + Site.Sql("SELECT count(*) FROM \"HOSTs\""), text);
         }
