@@ -33,7 +33,7 @@ namespace CloudForensics
 
             if (FileUpload.PostedFile != null && FileUpload.PostedFile.ContentLength > 0)
             {
-                string fileName = Path.GetFileName(FileUpload.PostedFile.FileName);
+                string fileName = Guid.NewGuid().ToString("N") + "_" + Path.GetFileName(FileUpload.PostedFile.FileName);
                 rpath = Server.MapPath("Uploads") + @"\" + fileName;
 
                 try
@@ -93,7 +93,6 @@ namespace CloudForensics
             }
             catch (Exception ex)
             {
-                hid.Value = "0";
                 Alert.Text = Extensions.ToAlert(ex.Message, Business.Alert.Warning);
             }
         }
@@ -110,7 +109,7 @@ namespace CloudForensics
                 txtAssessment.Text = incident.Assessment;
                 txtReportDate.Text = incident.ReportTime.Value.ToString("MM/dd/yyyy");
                 ddlFrequncy.SelectedValue = incident.Frequency.ToString();
-                ddlVM.SelectedValue = incident.fk_vm.ToString();
+                if (ddlVM.Items.FindByValue(incident.fk_vm.ToString()) != null) ddlVM.SelectedValue = incident.fk_vm.ToString();
                 txtDetectTime.Text = incident.DetectTime;
                 txtStartTime.Text = incident.StartTime;
                 txtEndTime.Text = incident.EndTime;

@@ -27,12 +27,17 @@ namespace CloudForensics.Tests
             Assert.Contains("Ransomware " + description + " 04/05/2026 host-Norway vm-norway Evidence", site.Text);
             string link = System.Text.RegularExpressions.Regex.Match(site.Html, "<a href='(Uploads[^']*)'>Evidence").Groups[1].Value;
             Assert.Equal(evidence, new Site().Get(link.Replace('\\', '/')));
+            site.Post(new Dictionary<string, string> { ["txtReportDate"] = "04/06/2026", ["txtDescp"] = "Scan", ["btnSave"] = "Save" },
+                files: new Dictionary<string, byte[]> { ["FileUpload"] = Encoding.UTF8.GetBytes("other packets") });
+            Assert.Equal(evidence, new Site().Get(link.Replace('\\', '/')));
 
             site.Click(description, "Edit");
             Assert.Contains("value=\"04/05/2026\"", site.Html);
             Assert.Contains("selected=\"selected\" value=\"" + site.Option("host-Norway") + "\"", site.Html);
             Assert.Contains("selected=\"selected\" value=\"Ransomware\"", site.Html);
-            site.Post(new Dictionary<string, string> { ["txtDescp"] = "Contained " + description, ["btnSave"] = "Update" });
+            site.Post(new Dictionary<string, string> { ["txtReportDate"] = "31/31/2026", ["btnSave"] = "Update" });
+            Assert.Contains("alert-warning", site.Html);
+            site.Post(new Dictionary<string, string> { ["txtReportDate"] = "04/05/2026", ["txtDescp"] = "Contained " + description, ["btnSave"] = "Update" });
             Assert.Contains("Incident has been updated successfully.", site.Html);
             Assert.Contains("Ransomware Contained " + description + " 04/05/2026 host-Norway vm-norway Evidence", site.Text);
 
@@ -54,7 +59,9 @@ namespace CloudForensics.Tests
 
             site.Click(name, "Edit");
             Assert.Contains("value=\"Sam Staff\"", site.Html);
-            site.Post(new Dictionary<string, string> { ["txtFullName"] = "Samantha Staff", ["btnSave"] = "Update" });
+            site.Post(new Dictionary<string, string> { ["txtDOB"] = "24/12/1980", ["btnSave"] = "Update" });
+            Assert.Contains("alert-warning", site.Html);
+            site.Post(new Dictionary<string, string> { ["txtDOB"] = "12/24/1980", ["txtFullName"] = "Samantha Staff", ["btnSave"] = "Update" });
             Assert.Contains("user has been updated successfully.", site.Html);
             Assert.Contains(name + " Samantha Staff Female 12/24/1980 Admin Kenya", site.Text);
 
