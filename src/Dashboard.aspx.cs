@@ -62,6 +62,7 @@ namespace CloudForensics
 
         protected void FillGrid()
         {
+            Session.Remove("opacity");
             rptMachines.DataSource = Logic.GetVMs(new Sessions().GetUserID()).OrderByDescending(s => s.LAST_UPDATED).ToList();
             rptMachines.DataBind();
 
@@ -107,7 +108,7 @@ namespace CloudForensics
             }
             catch (Exception)
             {
-                return "[randomNo(), randomNo(), randomNo(), randomNo(), randomNo()];";
+                return string.Empty;
             }
         }
 

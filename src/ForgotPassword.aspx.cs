@@ -24,7 +24,7 @@ namespace CloudForensics
                 var usr = Logic.GetUser(txtUsername.Text);
                 if (usr != null)
                 {
-                    var msg = "Dear User, <br/>Here is your OTP: <strong>" + otp + "</strong>< br/>If you did not make a request to change your password, please contact the system administrator.<br/>----------------------------------------------------------------------------------------------<br/>This is an automated email. Please do not reply directly.";
+                    var msg = "Dear User, <br/>Here is your OTP: <strong>" + otp + "</strong><br/>If you did not make a request to change your password, please contact the system administrator.<br/>----------------------------------------------------------------------------------------------<br/>This is an automated email. Please do not reply directly.";
                     Helper.SendMail(usr.USERNAME, msg, "Create your new password");
                     lblAlert.Text = "OTP has been sent to your e-mail address.";
                     lblAlert.Visible = true;

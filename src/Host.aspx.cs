@@ -86,7 +86,6 @@ namespace CloudForensics
             }
             catch (Exception exception)
             {
-                hid.Value = "0";
                Alert.Text= exception.Message.ToAlert(Business.Alert.Warning);
             }
         }

@@ -43,7 +43,7 @@ namespace CloudForensics
                 }
                 catch (Exception)
                 {
-                    rpath = string.Empty;
+                    throw;
                 }
             }
 

@@ -38,10 +38,17 @@ namespace CloudForensics
                 return;
             }
 
+            if (!DateTime.TryParse(txtDOB.Text, out DateTime dob))
+            {
+                lblMessage.Text = "Please enter a valid date of birth.";
+                lblMessage.Style.Add("color", "#ff6060");
+                return;
+            }
+
             USER user = new USER()
             {
                 FULL_NAME = txtName.Text,
-                DOB = DateTime.Parse(txtDOB.Text),
+                DOB = dob,
                 GENDER = ddlGender.SelectedValue,
                 PASSWORD = txtPassword.Text.ToPassword(),
                 READ_TOR = cboxRead.Checked,

@@ -453,7 +453,7 @@ namespace CloudForensics.Business
             {
                 int min = 0;
 
-                int res = db.HOST_USEAGE.Where(s => s.FK_HOST == host).Max(s => s.USEAGE_ID);
+                int res = db.HOST_USEAGE.Where(s => s.FK_HOST == host).Max(s => (int?)s.USEAGE_ID) ?? 0;
 
                 if (res != 0)
                 {
