@@ -19,7 +19,7 @@ namespace CloudForensics
         {
             if (e.CommandName == "Edit")
             {
-                rptLogs.DataSource = Business.Logic.GetMachieLog(int.Parse(e.CommandArgument.ToString()));
+                rptLogs.DataSource = Business.Logic.GetMachineLog(int.Parse(e.CommandArgument.ToString()));
                 rptLogs.DataBind();
             }
             if (e.CommandName == "Download")

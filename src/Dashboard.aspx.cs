@@ -69,10 +69,10 @@ namespace CloudForensics
             rptActivityLog.DataSource = Logic.GetVMsLog(new Sessions().GetUserID());
             rptActivityLog.DataBind();
 
-            rptVmAna.DataSource = Logic.VMLocationAnlytic(new Sessions().GetUserID());
+            rptVmAna.DataSource = Logic.VMLocationAnalytic(new Sessions().GetUserID());
             rptVmAna.DataBind();
 
-            rptOSAna.DataSource = Logic.VMOSAnlytic(new Sessions().GetUserID());
+            rptOSAna.DataSource = Logic.VMOSAnalytic(new Sessions().GetUserID());
             rptOSAna.DataBind();
 
         }
@@ -91,7 +91,7 @@ namespace CloudForensics
             try
             {
                 var dataStr = "[";
-                var list = Logic.VMOSAnlytic(new Sessions().GetUserID()).OrderBy(s => s.Percenrage).ToList();
+                var list = Logic.VMOSAnalytic(new Sessions().GetUserID()).OrderBy(s => s.Percenrage).ToList();
                 foreach (var item in list)
                 {
                     dataStr += item.Percenrage.ToString() + ",";

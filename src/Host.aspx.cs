@@ -15,7 +15,7 @@ namespace CloudForensics
             if (!IsPostBack)
             {
                 hid.Value = "0";
-                ddlCountry.DataSource = Logic.GetCountires();
+                ddlCountry.DataSource = Logic.GetCountries();
                 ddlCountry.DataTextField = "Text";
                 ddlCountry.DataValueField = "Value";
                 ddlCountry.DataBind();

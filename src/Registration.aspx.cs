@@ -12,7 +12,7 @@ namespace CloudForensics
         {
             if (!IsPostBack)
             {
-                ddlCountries.DataSource = Logic.GetCountires();
+                ddlCountries.DataSource = Logic.GetCountries();
                 ddlCountries.DataTextField = "Text";
                 ddlCountries.DataValueField = "Value";
                 ddlCountries.DataBind();

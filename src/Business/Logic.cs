@@ -26,7 +26,7 @@ namespace CloudForensics.Business
                 return false;
             }
         }
-        internal static List<USERS_MACHINES> GetMachieLog(int fk_log_id)
+        internal static List<USERS_MACHINES> GetMachineLog(int fk_log_id)
         {
             using (var Database = new DatabaseCFT())
             {
@@ -385,7 +385,7 @@ namespace CloudForensics.Business
             }
         }
 
-        internal static List<VMLocationAnalytic> VMLocationAnlytic(int USER_ID)
+        internal static List<VMLocationAnalytic> VMLocationAnalytic(int USER_ID)
         {
             using (var Database = new DatabaseCFT())
             {
@@ -541,7 +541,7 @@ namespace CloudForensics.Business
             }
         }
 
-        internal static List<VMOSAnalytic> VMOSAnlytic(int USER_ID)
+        internal static List<VMOSAnalytic> VMOSAnalytic(int USER_ID)
         {
             using (var Database = new DatabaseCFT())
             {
@@ -570,7 +570,7 @@ namespace CloudForensics.Business
             }
         }
 
-        public static List<DropDownListItems> GetCountires()
+        public static List<DropDownListItems> GetCountries()
         {
             using (DatabaseCFT db = new DatabaseCFT())
             {
