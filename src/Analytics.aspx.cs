@@ -24,11 +24,11 @@ namespace CloudForensics
             }
             if (e.CommandName == "Download")
             {
-                string Path = string.Empty;
+                string Report = string.Empty;
                 var results = Business.Logic.GetVMResult(int.Parse(e.CommandArgument.ToString()));
                 foreach (var item in results)
                 {
-                    Path += "Command Name : " + item.FriendlyName + "\n"+ item.RESULT +"\n";
+                    Report += "Command Name : " + item.FriendlyName + "\n"+ item.RESULT +"\n";
                 }
                 Response.Clear();
                 Response.AddHeader("content-disposition", "attachment; filename=Report.txt");
@@ -36,7 +36,7 @@ namespace CloudForensics
 
                 using (StreamWriter outputFile = new StreamWriter(Response.OutputStream))
                 {
-                    outputFile.WriteLine(Path);
+                    outputFile.WriteLine(Report);
                 }
 
                 Response.End();

@@ -15,22 +15,22 @@ namespace CloudForensics
             if (!IsPostBack)
             {
                 FillGrid();
-                var dh = Logic.GetFirstHostVM(new Sessions().GetUserID());
-                if (dh != null)
+                var host = Logic.GetFirstHostVM(new Sessions().GetUserID());
+                if (host != null)
                 {
-                    lblStorageDetails.Text = dh.STORAGE_USED.PadLeft(2, '0') + " / " + dh.STORAGE.PadLeft(2, '0') + " GB";
-                    lblSystemStorage.Text = dh.STORAGE + "GB";
-                    lblFreeStorage.Text = (dh.STORAGE.ToStorage() - dh.STORAGE_USED.ToStorage()).ToString() + "GB";
-                    var totalpercentage = (dh.STORAGE_USED.ToStorage() / dh.STORAGE.ToStorage()) * 100;
+                    lblStorageDetails.Text = host.STORAGE_USED.PadLeft(2, '0') + " / " + host.STORAGE.PadLeft(2, '0') + " GB";
+                    lblSystemStorage.Text = host.STORAGE + "GB";
+                    lblFreeStorage.Text = (host.STORAGE.ToStorage() - host.STORAGE_USED.ToStorage()).ToString() + "GB";
+                    var totalpercentage = (host.STORAGE_USED.ToStorage() / host.STORAGE.ToStorage()) * 100;
                     ltrStorage.Text = "<div class='progress-bar bg-theme' style='width: " + totalpercentage.ToString() + "%'></div>";
-                    lblSystemLastUpdate.Text = "Last updated " + dh.LAST_UPDATE.TimeAgo();
+                    lblSystemLastUpdate.Text = "Last updated " + host.LAST_UPDATE.TimeAgo();
 
-                    lblCPU.Text = dh.CPU;
-                    lblCpuCore.Text = dh.CORE ?? "";
-                    lblRam.Text = dh.RAM + "GB";
-                    lblCPUUpdatedOn.Text = "Last updated " + dh.LAST_UPDATE.TimeAgo();
+                    lblCPU.Text = host.CPU;
+                    lblCpuCore.Text = host.CORE ?? "";
+                    lblRam.Text = host.RAM + "GB";
+                    lblCPUUpdatedOn.Text = "Last updated " + host.LAST_UPDATE.TimeAgo();
 
-                    Session.Add("DefaultHost", dh.HOST_ID);
+                    Session.Add("DefaultHost", host.HOST_ID);
                 }
                 else
                 {

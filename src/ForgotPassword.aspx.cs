@@ -56,8 +56,8 @@ namespace CloudForensics
             {
                 if (Session["OTP"].ToString() == txtOTP.Text)
                 {
-                    var dd = Logic.ResetPassword(Session["User"].ToString(), txtPassword.Text.ToPassword());
-                    if (dd)
+                    var reset = Logic.ResetPassword(Session["User"].ToString(), txtPassword.Text.ToPassword());
+                    if (reset)
                     {
                         lblAlert.Text = "Password has been changed.";
                         Helper.SendMail(Session["User"].ToString(), @"Your Password has been changed. If you did not make this change, please contact the system administrator.", "Your Password has been Changed. ");

@@ -18,11 +18,11 @@ namespace CloudForensics
                 {
                     try
                     {
-                        var l = Logic.GetMailBox(int.Parse(Request.QueryString["Id"].ToString()));
-                        lblDate.Text = l.EmailDate.Value.ToLongDateString();
-                        lblFrom.Text = l.EmailFrom.Replace(">", "").Replace("<", "");
-                        lblSubject.Text = l.Subject.StripHTML();
-                        lblBody.Text = l.Message.StripHTML();
+                        var mail = Logic.GetMailBox(int.Parse(Request.QueryString["Id"].ToString()));
+                        lblDate.Text = mail.EmailDate.Value.ToLongDateString();
+                        lblFrom.Text = mail.EmailFrom.Replace(">", "").Replace("<", "");
+                        lblSubject.Text = mail.Subject.StripHTML();
+                        lblBody.Text = mail.Message.StripHTML();
                     }
                     catch (Exception)
                     { }

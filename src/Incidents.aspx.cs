@@ -54,7 +54,7 @@ namespace CloudForensics
         {
             try
             {
-                CYBER_INCIDENTS cs = new CYBER_INCIDENTS()
+                CYBER_INCIDENTS incident = new CYBER_INCIDENTS()
                 {
                     Actor = txtActor.Text, AttackPatternsVectors = txtAttackPatternsVectors.Text, Assessment = txtAssessment.Text, AttackType = ddlAttackTypes.SelectedValue, Description = txtDescp.Text, DetectTime = txtDetectTime.Text, EndTime = txtEndTime.Text, fk_user = new Sessions().GetUserID(),
                     fk_vm = int.Parse(ddlVM.SelectedValue), Frequency = ddlFrequncy.SelectedValue, Indticator = txtIndticator.Text, PatchesAndFixes = txtPatchesAndFixes.Text, StartTime = txtStartTime.Text, ReportTime = DateTime.Parse(txtReportDate.Text), vulnerability = txtvulnerability.Text, Source = SaveImage()
@@ -63,7 +63,7 @@ namespace CloudForensics
 
                 if (hid.Value == "0")
                 {
-                    if (Logic.AddCyber(cs))
+                    if (Logic.AddCyber(incident))
                     {
                         Alert.Text = Extensions.ToAlert("New Incident been added successfully.", Business.Alert.Success);
                         BindGrid();
@@ -76,8 +76,8 @@ namespace CloudForensics
                 }
                 else
                 {
-                    cs.IncidentID = int.Parse(hid.Value);
-                    if (Logic.AddCyber(cs))
+                    incident.IncidentID = int.Parse(hid.Value);
+                    if (Logic.AddCyber(incident))
                     {
                         Alert.Text = Extensions.ToAlert("Incident has been updated successfully.", Business.Alert.Success);
                         BindGrid();

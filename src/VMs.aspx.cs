@@ -92,16 +92,16 @@ namespace CloudForensics
         {
             if (e.CommandName == "Edit")
             {
-                MACHINE host = Logic.GetVM(int.Parse(e.CommandArgument.ToString()));
-                hid.Value = host.MACHINEID.ToString();
+                MACHINE machine = Logic.GetVM(int.Parse(e.CommandArgument.ToString()));
+                hid.Value = machine.MACHINEID.ToString();
                 btnSave.Text = "Update";
-                ddlOS.SelectedValue = host.OS;
-                txtProcessor.Text = host.CPU;
-                txtCore.Text = host.CORE;
-                txtRam.Text = host.RAM;
-                txtStorage.Text = host.STORAGE;
-                txtSerial.Text = host.VMSerial;
-                ddlVMSerial.SelectedValue = host.FK_HOST.ToString();
+                ddlOS.SelectedValue = machine.OS;
+                txtProcessor.Text = machine.CPU;
+                txtCore.Text = machine.CORE;
+                txtRam.Text = machine.RAM;
+                txtStorage.Text = machine.STORAGE;
+                txtSerial.Text = machine.VMSerial;
+                ddlVMSerial.SelectedValue = machine.FK_HOST.ToString();
                 txtSerial.ReadOnly = true;
 
             }

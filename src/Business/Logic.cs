@@ -550,17 +550,17 @@ namespace CloudForensics.Business
                 List<VMOSAnalytic> Results = new List<VMOSAnalytic>();
                 var os = Result.Select(s => s.OS).Distinct();
 
-                foreach (var country in os)
+                foreach (var osName in os)
                 {
-                    float Count = float.Parse(Result.Where(s => s.OS == country).Count().ToString());
+                    float Count = float.Parse(Result.Where(s => s.OS == osName).Count().ToString());
                     float AllCount = float.Parse(Result.Count().ToString());
                     double Percentage = Math.Round(((Count / AllCount) * 100), 2);
 
                     Results.Add(new VMOSAnalytic()
                     {
 
-                        OS = Result.Where(s => s.OS == country).First().OS,
-                        VMs = Result.Where(s => s.OS == country).Count(),
+                        OS = Result.Where(s => s.OS == osName).First().OS,
+                        VMs = Result.Where(s => s.OS == osName).Count(),
                         Percenrage = Percentage
                     });
 
