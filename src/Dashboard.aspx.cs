@@ -37,8 +37,7 @@ namespace CloudForensics
                     Session.Add("DefaultHost", 0);
                     lblStorageDetails.Text = ""; lblSystemStorage.Text = "";
                     lblFreeStorage.Text = "";
-                    var totalpercentage = (0);
-                    ltrStorage.Text = "<div class='progress-bar bg-theme' style='width: " + totalpercentage.ToString() + "%'></div>";
+                    ltrStorage.Text = "<div class='progress-bar bg-theme' style='width: 0%'></div>";
                 }
                 lblMemebers.Text = Logic.GetTotalMember();
                 lblAlerts.Text = Logic.GetTotalAlerts();

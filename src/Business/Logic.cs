@@ -396,8 +396,8 @@ namespace CloudForensics.Business
 
                 foreach (var country in countries)
                 {
-                    float Count = float.Parse(Result.Where(s => s.COUNTRY_ID == country).Count().ToString());
-                    float AllCount = float.Parse(Result.Count().ToString());
+                    float Count = Result.Where(s => s.COUNTRY_ID == country).Count();
+                    float AllCount = Result.Count();
                     double Percentage = Math.Round(((Count / AllCount) * 100), 2);
 
                     Results.Add(new VMLocationAnalytic()
@@ -451,19 +451,6 @@ namespace CloudForensics.Business
         {
             using (DatabaseCFT db = new DatabaseCFT())
             {
-                int min = 0;
-
-                int res = db.HOST_USEAGE.Where(s => s.FK_HOST == host).Max(s => (int?)s.USEAGE_ID) ?? 0;
-
-                if (res != 0)
-                {
-                    if (res > 24)
-                    {
-                        min = res - 24;
-                    }
-                }
-
-
                 return db.HOST_USEAGE.Where(s => s.FK_HOST == host).OrderByDescending(s => s.USEAGE_ID).Take(History).ToList();
             }
         }
@@ -552,8 +539,8 @@ namespace CloudForensics.Business
 
                 foreach (var osName in os)
                 {
-                    float Count = float.Parse(Result.Where(s => s.OS == osName).Count().ToString());
-                    float AllCount = float.Parse(Result.Count().ToString());
+                    float Count = Result.Where(s => s.OS == osName).Count();
+                    float AllCount = Result.Count();
                     double Percentage = Math.Round(((Count / AllCount) * 100), 2);
 
                     Results.Add(new VMOSAnalytic()
